@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+namespace TalroDex.Admin
+{
+    public partial class QuanLyBinhLuan : System.Web.UI.Page
+    {
+        #region load du lieu
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalroDex.Admin {
+    
+    
+    public partial class QuanLyBinhLuan {
+    }
+}

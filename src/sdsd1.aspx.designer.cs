@@ -1,0 +1,11 @@
+namespace TalroDex {
+    
+    
+    public partial class sdsd1 {
+        
+        /// <summary>
+        /// ShowSanPham1 control.
+        /// </summary>
+        protected global::TalroDex.Control.ShowSanPham ShowSanPham1;
+    }
+}
