@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -9,6 +11,7 @@ namespace TalroDex.Control
 {
     public partial class DangNhap : System.Web.UI.UserControl
     {
+        DataProvider dp = new DataProvider();
         #region load du lieu
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -17,7 +20,17 @@ namespace TalroDex.Control
         #endregion
         protected void btndangnhap_Click(object sender, EventArgs e)
         {
-
+            string sql = "select * from TaiKhoan where UserName=@UserName and [PassWord]=@PassWord";
+            DataTable tbl = dp.ExecuteQuery(sql, new SqlParameter[] { new SqlParameter("@UserName", TextBox1.Text), new SqlParameter("@PassWord", TextBox2.Text) });
+            if (tbl != null && tbl.Rows.Count > 0)
+            {
+                Session["UserName"] = TextBox1.Text;
+                Response.Redirect("~/Default.aspx");
+            }
+            else
+            {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('Sai tên đăng nhập hoặc mật khẩu');", true);
+            }
         }
     }
 }

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="WUCBinhLuan.ascx.cs" Inherits="TalroDex.Control.WUCBinhLuan" %>
-<%-- ScriptManager1 is left out: a page holds one script manager, and ChiTietSP.aspx has it from WUCChiTietSP1 above. --%>
+<%-- ScriptManager1 is left out: a page holds one script manager, and Template.Master has it. --%>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server">
     <ContentTemplate>
         <h3>Bình luận</h3>

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="WUCChiTietSP.ascx.cs" Inherits="TalroDex.Control.WUCChiTietSP" %>
-<ajaxToolkit:ToolkitScriptManager ID="ToolkitScriptManager1" runat="server" />
+<%-- ToolkitScriptManager1 is left out: a page holds one script manager, and Template.Master has it. --%>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server">
     <ContentTemplate>
         <asp:DataList ID="DTLChiTiet" runat="server">
