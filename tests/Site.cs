@@ -55,6 +55,6 @@ class Site
         Url = response.RequestMessage.RequestUri.ToString();
         Html = response.Content.ReadAsStringAsync().Result;
         Assert.True(response.IsSuccessStatusCode, Html);
-        return Html;
+        return WebUtility.HtmlDecode(Html);
     }
 }

@@ -125,7 +125,7 @@ namespace TalroDex.Admin
                 txtMaSP.ReadOnly = true;
                 txtTenSP.Text = dtTable.Rows[0]["TenSanPham"] + "";
                 txtChiTietSP.Text = dtTable.Rows[0]["ChiTiet"] + "";
-                drdLoaiSP.SelectedItem.Text = dtTable.Rows[0]["TenTheLoai"] + "";
+                drdLoaiSP.SelectedIndex = drdLoaiSP.Items.IndexOf(drdLoaiSP.Items.FindByText(dtTable.Rows[0]["TenTheLoai"] + ""));
             }
         }
         protected void LbDelete_Click(object sender, EventArgs e)

@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using Xunit;
+
+public class AdminProductTests
+{
+    const string P = "ctl00$ContentPlaceHolder1$";
+
+    static Site Open()
+    {
+        var site = new Site();
+        site.Get("Admin/QuanLySP.aspx");
+        return site;
+    }
+
+    static string Click(Site site, string control) => site.Post(new Dictionary<string, string> { ["__EVENTTARGET"] = P + control });
+
+    static string Save(Site site, string button, string name, string year, string image) => site.Post(new Dictionary<string, string>
+    {
+        ["__EVENTTARGET"] = P + button, [P + "txtTenSP"] = name, [P + "drdNgay"] = "5", [P + "drdThang"] = "6",
+        [P + "txtNam"] = year, [P + "txtChiTietSP"] = "Chi tiết " + name, [P + "txtGia"] = "99000"
+    }, P + "FulHinhAnh", image);
+
+    static string Popup(string html) => html.Substring(html.IndexOf("id=\"ctl00_ContentPlaceHolder1_PnlEdit\""), 120);
+
+    [Fact]
+    public void AddSavesTheImageAndShowsTheProductInTheListAndOnTheHomePage()
+    {
+        Site.Empty();
+        Site site = Open();
+        Assert.Contains("display:none", Popup(site.Html));
+        Assert.Contains("display:block", Popup(Click(site, "LbAdd")));
+
+        string list = Save(site, "LbtSave", "Máy tính bảng X", "2019", "x.png");
+
+        Assert.Contains("<td>Máy tính bảng X</td><td>99000</td><td><img src=\"../Upload/x.png\"", list);
+        Assert.DoesNotContain("alert(", list);
+        Assert.Contains("Máy tính bảng X", site.Get("Default.aspx"));
+        site.Get("Upload/x.png");
+    }
+
+    [Fact]
+    public void AYearOver2020IsRefusedAndAddsNoProduct()
+    {
+        Site.Empty();
+        Site site = Open();
+        Click(site, "LbAdd");
+
+        string page = Save(site, "LbtSave", "Sản phẩm năm sau", "2021", "y.png");
+
+        Assert.Contains("alert('Năm không hợp lệ');", page);
+        Assert.DoesNotContain("Sản phẩm năm sau", Open().Html);
+    }
+
+    [Fact]
+    public void EditFillsTheFormWithTheProductAndUpdateChangesIt()
+    {
+        Site.Empty();
+        Site.Sql("INSERT INTO SanPham(MaSanPham, TenSanPham, ChiTiet, Gia, MaTheLoai) VALUES (7, 'Tai nghe cũ', 'Cũ', 1, 3)");
+        Site site = Open();
+
+        string form = Click(site, "grvDanhSachSP$ctl02$LbEdit");
+
+        Assert.Contains("display:block", Popup(form));
+        Assert.Contains("value=\"7\" readonly=", form);
+        Assert.Contains("value=\"Tai nghe cũ\"", form);
+        Assert.Contains("selected=\"selected\" value=\"3\">Phụ kiện<", form);
+
+        string list = site.Post(new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = P + "LbtUpdate", [P + "txtTenSP"] = "Tai nghe mới", [P + "drdLoaiSP"] = "3",
+            [P + "drdNgay"] = "1", [P + "drdThang"] = "2", [P + "txtNam"] = "2020", [P + "txtChiTietSP"] = "Mới", [P + "txtGia"] = "5000"
+        }, P + "FulHinhAnh", "z.png");
+
+        Assert.Contains("<td>Tai nghe mới</td><td>5000</td>", list);
+        Assert.DoesNotContain("Tai nghe cũ", list);
+        Assert.Contains("Loại: Phụ kiện<", site.Get("ChiTietSP.aspx?id=7"));
+    }
+
+    [Fact]
+    public void DeleteHidesTheProductFromTheListAndTheHomePage()
+    {
+        Site.Empty();
+        Site.Sql("INSERT INTO SanPham(TenSanPham, Gia, MaTheLoai) VALUES ('Sạc dự phòng', 1, 3), ('Ốp lưng', 1, 3)");
+        Site site = Open();
+
+        string list = Click(site, "grvDanhSachSP$ctl02$LbDelete");
+
+        Assert.Contains("alert('Xóa Thành Công');", list);
+        Assert.DoesNotContain("Sạc dự phòng", list);
+        Assert.Contains("Ốp lưng", list);
+        Assert.DoesNotContain("Sạc dự phòng", site.Get("Default.aspx"));
+    }
+}
