@@ -31,5 +31,5 @@ nginx -p "$run/" -c "$root/host/nginx.conf"
 echo "TalroDex: http://127.0.0.1:8080/Default.aspx"
 [ "$1" = test ] || exit 0
 trap stop EXIT
-until curl -sf -o /dev/null http://127.0.0.1:8080/Default.aspx; do sleep 1; done
+for i in $(seq 60); do curl -sf -o /dev/null http://127.0.0.1:8080/Default.aspx && break; sleep 1; done
 TALRODEX_DB=$db dotnet test tests

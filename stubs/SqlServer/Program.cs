@@ -150,9 +150,15 @@ static class Program
                 ulong total = BitConverter.ToUInt64(m, pos);
                 pos += 8;
                 var bytes = new MemoryStream();
-                for (int chunk; total != ulong.MaxValue && (chunk = BitConverter.ToInt32(m, pos)) != 0; pos += chunk)
-                    bytes.Write(m, pos += 4, chunk);
-                pos += total == ulong.MaxValue ? 0 : 4;
+                while (total != ulong.MaxValue)
+                {
+                    int chunk = BitConverter.ToInt32(m, pos);
+                    pos += 4;
+                    if (chunk == 0)
+                        break;
+                    bytes.Write(m, pos, chunk);
+                    pos += chunk;
+                }
                 value = total == ulong.MaxValue ? null : Decode(type, bytes.ToArray(), 0, (int)bytes.Length);
             }
             else
