@@ -16,7 +16,7 @@ public class AdminProductTests
 
     static string Save(Site site, string button, string name, string year, string image) => site.Post(new Dictionary<string, string>
     {
-        ["__EVENTTARGET"] = P + button, [P + "txtTenSP"] = name, [P + "drdNgay"] = "5", [P + "drdThang"] = "6",
+        ["__EVENTTARGET"] = P + button, [P + "txtTenSP"] = name, [P + "drdLoaiSP"] = "3", [P + "drdNgay"] = "5", [P + "drdThang"] = "6",
         [P + "txtNam"] = year, [P + "txtChiTietSP"] = "Chi tiết " + name, [P + "txtGia"] = "99000"
     }, P + "FulHinhAnh", image);
 
@@ -65,13 +65,9 @@ public class AdminProductTests
         Assert.Contains("value=\"Tai nghe cũ\"", form);
         Assert.Contains("selected=\"selected\" value=\"3\">Phụ kiện<", form);
 
-        string list = site.Post(new Dictionary<string, string>
-        {
-            ["__EVENTTARGET"] = P + "LbtUpdate", [P + "txtTenSP"] = "Tai nghe mới", [P + "drdLoaiSP"] = "3",
-            [P + "drdNgay"] = "1", [P + "drdThang"] = "2", [P + "txtNam"] = "2020", [P + "txtChiTietSP"] = "Mới", [P + "txtGia"] = "5000"
-        }, P + "FulHinhAnh", "z.png");
+        string list = Save(site, "LbtUpdate", "Tai nghe mới", "2020", "z.png");
 
-        Assert.Contains("<td>Tai nghe mới</td><td>5000</td>", list);
+        Assert.Contains("<td>Tai nghe mới</td><td>99000</td>", list);
         Assert.DoesNotContain("Tai nghe cũ", list);
         Assert.Contains("Loại: Phụ kiện<", site.Get("ChiTietSP.aspx?id=7"));
     }

@@ -205,11 +205,9 @@ static class Program
             w.Write((ushort)kinds.Length);
             for (int i = 0; i < kinds.Length; i++)
             {
-                kinds[i] = 'i';
-                foreach (object[] row in rows)
-                    if (row[i] is double && kinds[i] == 'i') kinds[i] = 'f';
-                    else if (!(row[i] is long || row[i] is double || row[i] is DBNull)) kinds[i] = 's';
-                if (rows.TrueForAll(row => row[i] is DBNull)) kinds[i] = 's';
+                bool text = rows.TrueForAll(row => row[i] is DBNull)
+                    || rows.Exists(row => !(row[i] is long || row[i] is double || row[i] is DBNull));
+                kinds[i] = text ? 's' : rows.Exists(row => row[i] is double) ? 'f' : 'i';
                 w.Write(0u);
                 w.Write((ushort)1);
                 if (kinds[i] == 's') { w.Write((byte)0xE7); w.Write((ushort)0xFFFF); w.Write(Collation); }
