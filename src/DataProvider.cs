@@ -85,13 +85,18 @@ namespace TalroDex
                     _error = "";
 
                     cmd.ExecuteNonQuery();
+                    return true;
                 }
-                return true;
+                return false;
             }
             catch (SqlException mySqlException)
             {
                 string[] error = mySqlException.Message.ToString().Split('.');
                 throw new Exception(error[0].ToString());
+            }
+            finally
+            {
+                DongKetNoi();
             }
         }
 

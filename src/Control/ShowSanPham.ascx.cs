@@ -25,7 +25,7 @@ namespace TalroDex.Control
         {
             string sql = "Select MaSanPham,TenSanPham,Gia,HinhAnh From SanPham Where isDelete = 0";
             DataTable tbl = new DataTable();
-            tbl = dp.ExecuteQuery(sql, null);
+            tbl = dp.ExecuteQuery(sql, null) ?? tbl;
             
             for (int i = 0; i < tbl.Rows.Count; i++)
             {

@@ -14,7 +14,8 @@ namespace TalroDex.Control
         #endregion
         public void LoadBinhLuan()
         {
-            int id = int.Parse(Request.QueryString["id"].ToString());
+            int id;
+            int.TryParse(Request.QueryString["id"], out id);
             string sql = "SELECT BinhLuan.NoiDung, TaiKhoan.UserName,TaiKhoan.UserID";
             sql += " FROM BinhLuan INNER JOIN";
             sql += " TaiKhoan ON BinhLuan.UserID = TaiKhoan.UserID";

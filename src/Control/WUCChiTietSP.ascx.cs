@@ -23,7 +23,8 @@ namespace TalroDex.Control
         public void LoadChiTiet()
         {
             #region phan chi tiet sp
-            int ms = int.Parse(Request.QueryString["id"].ToString());
+            int ms;
+            int.TryParse(Request.QueryString["id"], out ms);
             string sql = "SELECT MaSanPham, TenSanPham, ChiTiet, Gia,SanPham.MaTheLoai,TheLoai.TenTheLoai, HinhAnh, NgayDang FROM  SanPham,TheLoai WHERE SanPham.MaTheLoai=TheLoai.MaTheLoai AND (MaSanPham = '" + ms + "')";
 
             if (dt.MoKetNoi())
@@ -39,7 +40,7 @@ namespace TalroDex.Control
 
             #endregion
             // phan san pham lien quan
-            if(tblSP.Rows.Count>0)
+            if(tblSP != null && tblSP.Rows.Count>0)
                 {
                   int maLoai=int.Parse(tblSP.Rows[0]["MaTheLoai"].ToString());
                   string spLienQuan = "Select * from SanPham Where MaTheLoai='" + maLoai + "'";
