@@ -18,7 +18,7 @@ public class LogInTests
     public void AnAccountLogsInAndAWrongPasswordIsRefused()
     {
         Site.Empty();
-        Site.Sql("INSERT INTO TaiKhoan(UserName, PassWord, HoTen) VALUES ('an', 'bi mat', 'An')");
+        SignUpTests.SignUp(SignUpTests.Form("an", "An", "bi mat", "bi mat"));
 
         Site ok = LogIn("bi mat");
         Assert.EndsWith("/Default.aspx", ok.Url);

@@ -3,14 +3,14 @@ using Xunit;
 
 public class SignUpTests
 {
-    static Dictionary<string, string> Form(string user, string fullName, string password, string repeat) => new()
+    internal static Dictionary<string, string> Form(string user, string fullName, string password, string repeat) => new()
     {
         ["txtusername"] = user, ["txthoten"] = fullName, ["Password"] = password, ["pwordm"] = repeat,
         ["txtemail"] = "a@b.vn", ["txtdiachi"] = "Hà Nội", ["txtsdt"] = "0901",
         ["ctl00$ContentPlaceHolder1$wucDangKy1$Button1"] = "Đăng ký"
     };
 
-    static string SignUp(Dictionary<string, string> form)
+    internal static string SignUp(Dictionary<string, string> form)
     {
         var site = new Site();
         site.Get("WebForm2.aspx");
@@ -22,6 +22,7 @@ public class SignUpTests
     {
         Site.Empty();
         Assert.EndsWith("/Default.aspx", SignUp(Form("an", "Nguyễn An", "123", "123")));
+        Assert.NotEqual("123", Site.Sql("SELECT PassWord FROM TaiKhoan WHERE UserName = 'an'"));
         Assert.Contains("Bạn đã đăng ký với tên tài khoản đã tồn tại", SignUp(Form("an", "Trần An", "456", "456")));
     }
 

@@ -19,7 +19,7 @@ class Site
     };
     public string Url, Html;
 
-    public static void Sql(string sql, params object[] values)
+    public static object Sql(string sql, params object[] values)
     {
         using var db = new SqliteConnection("Data Source=" + Environment.GetEnvironmentVariable("TALRODEX_DB"));
         db.Open();
@@ -27,7 +27,7 @@ class Site
         command.CommandText = sql;
         for (int i = 0; i < values.Length; i++)
             command.Parameters.AddWithValue("$" + i, values[i]);
-        command.ExecuteNonQuery();
+        return command.ExecuteScalar();
     }
 
     public static void Empty() => Sql("DELETE FROM BinhLuan; DELETE FROM TaiKhoan; DELETE FROM SanPham;");

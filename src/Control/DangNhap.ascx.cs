@@ -20,9 +20,9 @@ namespace TalroDex.Control
         #endregion
         protected void btndangnhap_Click(object sender, EventArgs e)
         {
-            string sql = "select * from TaiKhoan where UserName=@UserName and [PassWord]=@PassWord";
-            DataTable tbl = dp.ExecuteQuery(sql, new SqlParameter[] { new SqlParameter("@UserName", TextBox1.Text), new SqlParameter("@PassWord", TextBox2.Text) });
-            if (tbl != null && tbl.Rows.Count > 0)
+            string sql = "select * from TaiKhoan where UserName=@UserName";
+            DataTable tbl = dp.ExecuteQuery(sql, new SqlParameter[] { new SqlParameter("@UserName", TextBox1.Text) });
+            if (tbl != null && tbl.Rows.Count > 0 && wucDangKy.MaHoaMatKhau(TextBox2.Text, tbl.Rows[0]["PassWord"] + "") == tbl.Rows[0]["PassWord"] + "")
             {
                 Session["UserName"] = TextBox1.Text;
                 Response.Redirect("~/Default.aspx");

@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
+using System.Security.Cryptography;
 namespace TalroDex.Control
 {
     public partial class wucDangKy : System.Web.UI.UserControl
@@ -42,7 +43,7 @@ namespace TalroDex.Control
                         SqlParameter[] param = new SqlParameter[]
                         {
                             new SqlParameter("@UserName", username ?? ""),
-                            new SqlParameter("@PassWord", pw ?? ""),
+                            new SqlParameter("@PassWord", MaHoaMatKhau(pw ?? "", null)),
                             new SqlParameter("@HoTen", hoten ?? ""),
                             new SqlParameter("@DiaChi", diachi ?? ""),
                             new SqlParameter("@DienThoai", sdt ?? ""),
@@ -88,6 +89,20 @@ namespace TalroDex.Control
                 check = true; // ten tai khoan chua ton tai
             }
             return check;
+        }
+        // mat khau luu dang PBKDF2 (HMAC-SHA1, 10000 vong): 16 byte muoi roi 20 byte bam, ma base64 (48 ky tu)
+        // daLuu = null: muoi moi (dang ky); daLuu = mat khau da luu: bam lai voi muoi cua no (dang nhap)
+        public static string MaHoaMatKhau(string matKhau, string daLuu)
+        {
+            byte[] luu = new byte[36];
+            if (daLuu == null)
+                new RNGCryptoServiceProvider().GetBytes(luu);
+            else
+                luu = Convert.FromBase64String(daLuu);
+            byte[] muoi = new byte[16];
+            Array.Copy(luu, muoi, 16);
+            Array.Copy(new Rfc2898DeriveBytes(matKhau, muoi, 10000).GetBytes(20), 0, luu, 16, 20);
+            return Convert.ToBase64String(luu);
         }
     }
 }
