@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Xunit;
 
@@ -30,7 +31,7 @@ public class AdminProductTests
         Assert.Contains("display:none", Popup(site.Html));
         Assert.Contains("display:block", Popup(Click(site, "LbAdd")));
 
-        string list = Save(site, "LbtSave", "Máy tính bảng X", "2019", "x.png");
+        string list = Save(site, "LbtSave", "Máy tính bảng X", DateTime.Now.Year.ToString(), "x.png");
 
         Assert.Contains("<td>Máy tính bảng X</td><td>99000</td><td><img src=\"../Upload/x.png\"", list);
         Assert.DoesNotContain("alert(", list);
@@ -39,23 +40,27 @@ public class AdminProductTests
     }
 
     [Fact]
-    public void AYearOver2020IsRefusedAndAddsNoProduct()
+    public void ANextYearAFileThatIsNoImageOrAYearThatIsNoNumberAddsNoProduct()
     {
         Site.Empty();
         Site site = Open();
         Click(site, "LbAdd");
 
-        string page = Save(site, "LbtSave", "Sản phẩm năm sau", "2021", "y.png");
+        Assert.Contains("alert('Năm không hợp lệ');", Save(site, "LbtSave", "Sản phẩm năm sau", (DateTime.Now.Year + 1).ToString(), "y.png"));
+        Assert.Contains("alert('Hình ảnh không hợp lệ');", Save(site, "LbtSave", "Sản phẩm lạ", "2019", "y.aspx"));
+        string error = Save(site, "LbtSave", "Sản phẩm sai năm", "hai nghìn", "y.png");
+        Assert.Matches("alert\\('System.FormatException[^\n]*'\\);", error);
 
-        Assert.Contains("alert('Năm không hợp lệ');", page);
-        Assert.DoesNotContain("Sản phẩm năm sau", Open().Html);
+        string list = Open().Html;
+        Assert.DoesNotContain("Sản phẩm năm sau", list);
+        Assert.DoesNotContain("Sản phẩm lạ", list);
     }
 
     [Fact]
     public void EditFillsTheFormWithTheProductAndUpdateChangesIt()
     {
         Site.Empty();
-        Site.Sql("INSERT INTO SanPham(MaSanPham, TenSanPham, ChiTiet, Gia, MaTheLoai) VALUES (7, 'Tai nghe cũ', 'Cũ', 1, 3)");
+        Site.Sql("INSERT INTO SanPham(MaSanPham, TenSanPham, ChiTiet, Gia, MaTheLoai, HinhAnh, NgayDang) VALUES (7, 'Tai nghe cũ', 'Cũ', 15000, 3, 'Upload/cu.png', '5/6/2019')");
         Site site = Open();
 
         string form = Click(site, "grvDanhSachSP$ctl02$LbEdit");
@@ -64,10 +69,13 @@ public class AdminProductTests
         Assert.Contains("value=\"7\" readonly=", form);
         Assert.Contains("value=\"Tai nghe cũ\"", form);
         Assert.Contains("selected=\"selected\" value=\"3\">Phụ kiện<", form);
+        Assert.Contains("selected=\"selected\" value=\"5\">5<", form);
+        Assert.Contains("value=\"2019\"", form);
+        Assert.Contains("value=\"15000\"", form);
 
-        string list = Save(site, "LbtUpdate", "Tai nghe mới", "2020", "z.png");
+        string list = Save(site, "LbtUpdate", "Tai nghe mới", "2020", "");
 
-        Assert.Contains("<td>Tai nghe mới</td><td>99000</td>", list);
+        Assert.Contains("<td>Tai nghe mới</td><td>99000</td><td><img src=\"../Upload/cu.png\"", list);
         Assert.DoesNotContain("Tai nghe cũ", list);
         Assert.Contains("Loại: Phụ kiện<", site.Get("ChiTietSP.aspx?id=7"));
     }

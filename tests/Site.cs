@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 using Xunit;
@@ -44,8 +45,12 @@ class Site
                 form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
         foreach (var f in fields)
             form.Add(new StringContent(f.Value), f.Key);
-        if (fileField != null)
-            form.Add(new ByteArrayContent(new byte[] { 0x89, 0x50, 0x4E, 0x47 }), fileField, fileName);
+        if (fileField != null) // an empty file name posts an empty file part, as a browser does when no file is chosen
+        {
+            var file = new ByteArrayContent(fileName == "" ? new byte[0] : new byte[] { 0x89, 0x50, 0x4E, 0x47 });
+            file.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data") { Name = '"' + fileField + '"', FileName = '"' + fileName + '"' };
+            form.Add(file);
+        }
         return Read(http.PostAsync(Url, form));
     }
 

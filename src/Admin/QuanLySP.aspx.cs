@@ -60,13 +60,15 @@ namespace TalroDex.Admin
             }
             catch (Exception err)
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('" + err.ToString() + "');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('" + HttpUtility.JavaScriptStringEncode(err.ToString()) + "');", true);
             }
         }
         public void LuuThongTinSanPham()
         {
             try
             {
+                if (!HinhAnhHopLe())
+                    return;
                 HttpPostedFile postedFile = FulHinhAnh.PostedFile;
                 string filename = Server.MapPath("~/Upload/" + FulHinhAnh.FileName);
                 FulHinhAnh.SaveAs(filename);
@@ -85,7 +87,7 @@ namespace TalroDex.Admin
                     new SqlParameter("@NgayDang", NgayDang)
                 };
                 int nam = int.Parse(txtNam.Text);
-                if (nam > 2020 || nam <= 0)
+                if (nam > DateTime.Now.Year || nam <= 0)
                 {
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('Năm không hợp lệ');", true);
                     return;
@@ -96,8 +98,17 @@ namespace TalroDex.Admin
             }
             catch (Exception err)
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('" + err.ToString() + "');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('" + HttpUtility.JavaScriptStringEncode(err.ToString()) + "');", true);
             }
+        }
+        // chi luu vao Upload file anh; khong chon file thi hop le
+        bool HinhAnhHopLe()
+        {
+            string duoi = System.IO.Path.GetExtension(FulHinhAnh.FileName).ToLower();
+            if (!FulHinhAnh.HasFile || Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, duoi) >= 0)
+                return true;
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('Hình ảnh không hợp lệ');", true);
+            return false;
         }
         public void ResetFromCapNhat()
         {
@@ -105,15 +116,15 @@ namespace TalroDex.Admin
             txtTenSP.Text = "";
             txtChiTietSP.Text = "";
             txtGia.Text = "";
-            drdLoaiSP.Text = "";
-            drdNgay.Text = "";
-            drdThang.Text = "";
+            drdLoaiSP.ClearSelection();
+            drdNgay.ClearSelection();
+            drdThang.ClearSelection();
             txtNam.Text = "";
         }
         void LoadFromCapNhat(string MaSanPham)
         {
             DataTable dtTable = new DataTable();
-            string sql = "SELECT SanPham.MaSanPham, SanPham.TenSanPham, SanPham.ChiTiet, SanPham.Gia, TheLoai.TenTheLoai";
+            string sql = "SELECT SanPham.MaSanPham, SanPham.TenSanPham, SanPham.ChiTiet, SanPham.Gia, TheLoai.TenTheLoai, SanPham.NgayDang";
             sql += " FROM  SanPham INNER JOIN";
             sql += " TheLoai ON SanPham.MaTheLoai = TheLoai.MaTheLoai";
             sql = sql + " WHERE (SanPham.MaSanPham = @MaSanPham)";
@@ -126,6 +137,14 @@ namespace TalroDex.Admin
                 txtTenSP.Text = dtTable.Rows[0]["TenSanPham"] + "";
                 txtChiTietSP.Text = dtTable.Rows[0]["ChiTiet"] + "";
                 drdLoaiSP.SelectedIndex = drdLoaiSP.Items.IndexOf(drdLoaiSP.Items.FindByText(dtTable.Rows[0]["TenTheLoai"] + ""));
+                txtGia.Text = dtTable.Rows[0]["Gia"] + "";
+                string[] ngayDang = (dtTable.Rows[0]["NgayDang"] + "").Split('/');
+                if (ngayDang.Length == 3)
+                {
+                    drdNgay.SelectedValue = ngayDang[0];
+                    drdThang.SelectedValue = ngayDang[1];
+                    txtNam.Text = ngayDang[2];
+                }
             }
         }
         protected void LbDelete_Click(object sender, EventArgs e)
@@ -142,7 +161,7 @@ namespace TalroDex.Admin
             }
             catch (Exception err)
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('" + err.ToString() + "');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('" + HttpUtility.JavaScriptStringEncode(err.ToString()) + "');", true);
             }
         }
         protected void LbAdd_Click(object sender, EventArgs e)
@@ -169,10 +188,15 @@ namespace TalroDex.Admin
         {
             try
             {
+                if (!HinhAnhHopLe())
+                    return;
                 HttpPostedFile postedFile = FulHinhAnh.PostedFile;
                 string filename = Server.MapPath("~/Upload/" + FulHinhAnh.FileName);
-                FulHinhAnh.SaveAs(filename);
                 string Hinh = "Upload/" + FulHinhAnh.FileName.ToString();
+                if (FulHinhAnh.HasFile)
+                    FulHinhAnh.SaveAs(filename);
+                else
+                    Hinh = dt.ExecuteQuery("select HinhAnh from SanPham where MaSanPham=@MaSanPham", new SqlParameter[] { new SqlParameter("@MaSanPham", HidMaSanPham.Value ?? "") }).Rows[0]["HinhAnh"] + "";
 
                 string NgayDang = drdNgay.SelectedItem.ToString() + "/" + drdThang.SelectedItem.ToString() + "/" + txtNam.Text;
                 string str = "Update SanPham set TenSanPham=@TenSanPham,ChiTiet=@ChiTiet,Gia=@Gia,MaTheLoai=@MaTheLoai,HinhAnh=@HinhAnh,NgayDang=@NgayDang Where MaSanPham=@MaSanPham";
@@ -191,7 +215,7 @@ namespace TalroDex.Admin
             }
             catch (Exception err)
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('" + err.ToString() + "');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "redirectMe", "alert('" + HttpUtility.JavaScriptStringEncode(err.ToString()) + "');", true);
             }
         }
     }
