@@ -91,8 +91,8 @@ namespace TalroDex
             }
             catch (SqlException mySqlException)
             {
-                string[] error = mySqlException.Message.ToString().Split('.');
-                throw new Exception(error[0].ToString());
+                string[] error = mySqlException.Message.Split('.');
+                throw new Exception(error[0]);
             }
             finally
             {
@@ -125,8 +125,8 @@ namespace TalroDex
                     }
                     catch (SqlException mySqlException)
                     {
-                        string[] error = mySqlException.Message.ToString().Split('.');
-                        throw new Exception(error[0].ToString());
+                        string[] error = mySqlException.Message.Split('.');
+                        throw new Exception(error[0]);
                     }
                     
                 }

@@ -69,10 +69,9 @@ namespace TalroDex.Admin
             {
                 if (!HinhAnhHopLe())
                     return;
-                HttpPostedFile postedFile = FulHinhAnh.PostedFile;
                 string filename = Server.MapPath("~/Upload/" + FulHinhAnh.FileName);
                 FulHinhAnh.SaveAs(filename);
-                string Hinh = "Upload/" + FulHinhAnh.FileName.ToString();
+                string Hinh = "Upload/" + FulHinhAnh.FileName;
 
                 string NgayDang = drdNgay.SelectedItem.ToString() + "/" + drdThang.SelectedItem.ToString() + "/" + txtNam.Text;
                 string str = "INSERT INTO SanPham(TenSanPham,ChiTiet,Gia,MaTheLoai,HinhAnh,NgayDang)";
@@ -82,7 +81,7 @@ namespace TalroDex.Admin
                     new SqlParameter("@TenSanPham", txtTenSP.Text),
                     new SqlParameter("@ChiTiet", txtChiTietSP.Text),
                     new SqlParameter("@Gia", txtGia.Text),
-                    new SqlParameter("@MaTheLoai", drdLoaiSP.SelectedValue.ToString()),
+                    new SqlParameter("@MaTheLoai", drdLoaiSP.SelectedValue),
                     new SqlParameter("@HinhAnh", Hinh),
                     new SqlParameter("@NgayDang", NgayDang)
                 };
@@ -123,13 +122,12 @@ namespace TalroDex.Admin
         }
         void LoadFromCapNhat(string MaSanPham)
         {
-            DataTable dtTable = new DataTable();
             string sql = "SELECT SanPham.MaSanPham, SanPham.TenSanPham, SanPham.ChiTiet, SanPham.Gia, TheLoai.TenTheLoai, SanPham.NgayDang";
             sql += " FROM  SanPham INNER JOIN";
             sql += " TheLoai ON SanPham.MaTheLoai = TheLoai.MaTheLoai";
             sql = sql + " WHERE (SanPham.MaSanPham = @MaSanPham)";
 
-            dtTable = dt.ExecuteQuery(sql, new SqlParameter[] { new SqlParameter("@MaSanPham", MaSanPham ?? "") });
+            DataTable dtTable = dt.ExecuteQuery(sql, new SqlParameter[] { new SqlParameter("@MaSanPham", MaSanPham ?? "") });
             if (dtTable.Rows.Count > 0)
             {
                 txtMaSP.Text = dtTable.Rows[0]["MaSanPham"] + "";
@@ -190,9 +188,8 @@ namespace TalroDex.Admin
             {
                 if (!HinhAnhHopLe())
                     return;
-                HttpPostedFile postedFile = FulHinhAnh.PostedFile;
                 string filename = Server.MapPath("~/Upload/" + FulHinhAnh.FileName);
-                string Hinh = "Upload/" + FulHinhAnh.FileName.ToString();
+                string Hinh = "Upload/" + FulHinhAnh.FileName;
                 if (FulHinhAnh.HasFile)
                     FulHinhAnh.SaveAs(filename);
                 else
@@ -205,7 +202,7 @@ namespace TalroDex.Admin
                     new SqlParameter("@TenSanPham", txtTenSP.Text),
                     new SqlParameter("@ChiTiet", txtChiTietSP.Text),
                     new SqlParameter("@Gia", txtGia.Text),
-                    new SqlParameter("@MaTheLoai", drdLoaiSP.SelectedValue.ToString()),
+                    new SqlParameter("@MaTheLoai", drdLoaiSP.SelectedValue),
                     new SqlParameter("@HinhAnh", Hinh),
                     new SqlParameter("@NgayDang", NgayDang),
                     new SqlParameter("@MaSanPham", HidMaSanPham.Value ?? "")

@@ -78,8 +78,7 @@ namespace TalroDex.Control
         {
             bool check = false;
             string sql = "select * from TaiKhoan where Username=@UserName";
-            DataTable tbl = new DataTable();
-            tbl = dp.ExecuteQuery(sql, new SqlParameter[] { new SqlParameter("@UserName", username ?? "") });
+            DataTable tbl = dp.ExecuteQuery(sql, new SqlParameter[] { new SqlParameter("@UserName", username ?? "") });
             if (tbl != null && tbl.Rows.Count > 0)
             {
                 check = false; // ten tai khoan da ton tai
